@@ -192,6 +192,7 @@ namespace UnityEngine
                 if (component is Button button) screen.Append(button.interactable ? " [button]" : " [button, disabled]");
                 if (component is Image image && image.sprite) screen.Append(" sprite " + image.sprite.name);
                 if (component is Slider slider) screen.Append(" slider " + slider.value);
+                if (component is Light light) screen.Append(" light " + light.intensity);
             }
             Transform transform = gameObject.transform;
             if (!transform.localScale.Equals(new Vector3(1, 1, 1))) screen.Append(" scale " + transform.localScale);
