@@ -41,7 +41,7 @@ static class Scenes
         MainMenu menu = Make<MainMenu>("MainMenu");
         menu.MainMenuCam = Make("MainMenuCam");
         menu.MainMenuPanel = Make("MainMenuPanel");
-        menu.GameAds = Sprites("GameAd", 12);
+        menu.GameAds = Sprites("GameAd", 11);
         menu.GameAdButton = Button("GameAdButton", menu.MainMenuPanel, null);
         menu.LevelsPanel = Make("LevelsPanel", active: false);
         menu.LevelDetails = Label("LevelDetails", menu.LevelsPanel, "");

@@ -874,11 +874,10 @@ public class MainMenu : MonoBehaviour
     }
     public void GetGameAd()
     {
-        // Random.Range with int arguments excludes the upper bound, so WhichAd falls in 0..11.
-        // GameAds must hold at least 12 sprites or the indexing below throws. OnGameAdButtonClick
-        // has branches only for 0..10, so when WhichAd is 11 the button shows a sprite but opens
-        // nothing.
-        WhichAd = Random.Range(0, 12);
+        // Random.Range with int arguments excludes the upper bound, so WhichAd falls in 0..10,
+        // one for each branch of OnGameAdButtonClick. GameAds must hold at least 11 sprites or the
+        // indexing below throws.
+        WhichAd = Random.Range(0, 11);
         this.GameAdButton.image.sprite = this.GameAds[WhichAd];
     }
     /// <summary>
