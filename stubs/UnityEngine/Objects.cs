@@ -138,6 +138,7 @@ namespace UnityEngine
         internal void Destroy()
         {
             destroyed = true;
+            components.ForEach(component => component.destroyed = true);
             live.Remove(this);
             transform.parent?.children.Remove(transform);
             foreach (Transform child in transform.children.ToList())
