@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The GamePlay scene: level setup, weather, countdown, buttons, driving, lost cargo and the pointer.</summary>
