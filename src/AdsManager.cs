@@ -189,6 +189,11 @@ public class AdsManager : MonoBehaviour
 
     public void InitInterstitial()
     {
+        // Release the interstitial this one replaces.
+        if (AdmobInterstitial != null)
+        {
+            AdmobInterstitial.Destroy();
+        }
         // Initialize an InterstitialAd.
         AdmobInterstitial = new InterstitialAd(InterstitialAdId);
         // Create an empty ad request.

@@ -38,6 +38,7 @@ public class Loading : MonoBehaviour {
         {
             PlayUI.IsHomeClick = false;
             PlayerPrefs.SetInt("GameStatus", 1);
+            AdsManager.Instance.GameStatus = 1;
             AdsManager.Instance.ShowChartBoostInterstitial();
         }
         yield return new WaitForSeconds(2f);

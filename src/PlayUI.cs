@@ -421,8 +421,9 @@ public class PlayUI : MonoBehaviour
 
 	public void OnLevelCompleteReplay()
 	{
-		// Advances the stored level by one before reloading the gameplay scene.
-		CurrentLevel = PlayerPrefs.GetInt("Level") + 1;
+		// Advances the stored level by one, up to the last level 15, before reloading the gameplay
+		// scene.
+		CurrentLevel = System.Math.Min(PlayerPrefs.GetInt("Level") + 1, 15);
 		PlayerPrefs.SetInt("Level", CurrentLevel);
 		Application.LoadLevel("GamePlay");
 	}

@@ -88,6 +88,8 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("Interstitial " + adUnitId + " shown");
             loaded = false;
         }
+
+        public void Destroy() => loaded = false;
     }
 
     public class RewardBasedVideoAd

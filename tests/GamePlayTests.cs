@@ -103,6 +103,11 @@ public class GamePlayTests : GameTest
         Type("send PlayUI OnLevelCompleteReplay");
         Assert.Equal(2, PlayerPrefs.GetInt("Level"));
         Assert.True(Active("Truck6"));
+        // Level 15 is the last: continuing replays it.
+        PlayerPrefs.SetInt("Level", 15);
+        Type("send PlayUI OnLevelCompleteReplay");
+        Assert.Equal(15, PlayerPrefs.GetInt("Level"));
+        Assert.True(Active("Truck3"));
 
         Type("send PlayUI OnNextLevel");
         Assert.True(Active("LevelsPanel"));

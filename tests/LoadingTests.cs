@@ -46,10 +46,14 @@ public class LoadingTests : GameTest
         Assert.True(Active("LoadingPanel"));
         Type("wait 4");
         Assert.True(Active("MainMenuPanel"));
-        // Only the first pass of a run shows the promo panel.
+        // Only the first pass of a run shows the promo panel, and the Chartboost interstitial.
         Load("Loading");
         Assert.False(Active("AdsPanel"));
         Assert.True(Active("LoadingPanel"));
+        Type("wait 4");
+        Load("Loading");
+        Type("wait 4");
+        Assert.Equal(1, Count("Chartboost interstitial shown"));
     }
 
     [Fact]
