@@ -753,14 +753,13 @@ public class MainMenu : MonoBehaviour
 
     /// <summary>
     /// The slider value is passed to the "Sfx" exposed parameter of the mixer. It is stored as an
-    /// integer, so fractions are dropped: for example -12.7 is saved as -12 or -13, because
-    /// Convert.ToInt32 rounds to the nearest value and ties go to the even number.
+    /// integer: Convert.ToInt32 rounds to the nearest value and ties go to the even number, so
+    /// -12.7 is saved as -13 and -12.5 as -12.
     /// </summary>
     public void OnSfxValueChange()
     {
         Audio.SetFloat("Sfx", SfxSlider.value);
-        int i = System.Convert.ToInt32(SfxSlider.value);
-       PlayerPrefs.SetInt("Sfx",i);
+        PlayerPrefs.SetInt("Sfx", System.Convert.ToInt32(SfxSlider.value));
     }
 
     public void OnSettingsClick()
@@ -870,7 +869,7 @@ public class MainMenu : MonoBehaviour
     void SetSfx()
     {
         // If no value is saved, GetInt returns 0, so the slider and the mixer start at 0.
-        SfxSlider.value = (float)PlayerPrefs.GetInt("Sfx");
+        SfxSlider.value = PlayerPrefs.GetInt("Sfx");
     }
     public void GetGameAd()
     {
@@ -878,7 +877,7 @@ public class MainMenu : MonoBehaviour
         // one for each branch of OnGameAdButtonClick. GameAds must hold at least 11 sprites or the
         // indexing below throws.
         WhichAd = Random.Range(0, 11);
-        this.GameAdButton.image.sprite = this.GameAds[WhichAd];
+        GameAdButton.image.sprite = GameAds[WhichAd];
     }
     /// <summary>
     /// Each WhichAd value from 0 to 10 opens the store page matching the sprite chosen in
