@@ -3,7 +3,7 @@ using UnityEngine;
 public class GamePlay : MonoBehaviour
 {
     public GameObject LevelCompletePanel, PlayPanel;
-    private int i = 0;
+    private int LevelEndStayCount = 0;
     private bool IsLevelUnlock;
     private PlayUI PlayUI;
     private void Awake()
@@ -39,7 +39,7 @@ public class GamePlay : MonoBehaviour
         {
             // The counter must pass 50 stay callbacks in LevelEnd before completion fires, so the
             // vehicle has to stay in the end zone for a while; IsLevelUnlock makes it fire once.
-            if (i > 50 && !IsLevelUnlock)
+            if (LevelEndStayCount > 50 && !IsLevelUnlock)
             {
                 PlayPanel.SetActive(false);
                 LevelCompletePanel.SetActive(true);
@@ -55,7 +55,7 @@ public class GamePlay : MonoBehaviour
             }
             // Keeps counting after completion and never resets, since the component lives for one
             // attempt.
-            i++;
+            LevelEndStayCount++;
         }
     }
     /// <summary>

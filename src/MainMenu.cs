@@ -19,7 +19,7 @@ public class MainMenu : MonoBehaviour
     public GameObject Truck6AnimCam;
     public GameObject NextButton;
     public GameObject PreviousButton;
-    int l;
+    int SelectedLevel;
     public Text LevelDetails;
     public Text LevelNumber;
     public AudioMixer Audio;
@@ -772,72 +772,72 @@ public class MainMenu : MonoBehaviour
         
 
         // The level number comes from the active cargo object, not from LevelNumber.text. The
-        // checks run in the same order as OnNextLevelClick. If no cargo object is active, l keeps
-        // the value it had on an earlier call, or 0 on the first call, and that value is saved
-        // anyway.
+        // checks run in the same order as OnNextLevelClick. If no cargo object is active,
+        // SelectedLevel keeps the value it had on an earlier call, or 0 on the first call, and
+        // that value is saved anyway.
         if (GameObject.Find("WoodBarrels"))
         {
-            l = 1;
+            SelectedLevel = 1;
         }
         else if (GameObject.Find("Boxes"))
         {
-            l = 2;
+            SelectedLevel = 2;
         }
         else if (GameObject.Find("Woods"))
         {
-            l = 3;
+            SelectedLevel = 3;
         }
         else if (GameObject.Find("Stones"))
         {
-            l = 4;
+            SelectedLevel = 4;
         }
         else if (GameObject.Find("Barrels2"))
         {
-            l = 5;
+            SelectedLevel = 5;
         }
         else if (GameObject.Find("Pipes"))
         {
-            l = 6;
+            SelectedLevel = 6;
         }
         else if (GameObject.Find("WoodBarrells"))
         {
-            l = 7;
+            SelectedLevel = 7;
         }
         else if (GameObject.Find("Hedras"))
         {
-            l = 8;
+            SelectedLevel = 8;
         }
         else if (GameObject.Find("PipesJoints"))
         {
-            l = 9;
+            SelectedLevel = 9;
         }
         else if (GameObject.Find("PipesCasings"))
         {
-            l = 10;
+            SelectedLevel = 10;
         }
         else if (GameObject.Find("Barrels"))
         {
-            l = 11;
+            SelectedLevel = 11;
         }
         else if (GameObject.Find("WoodBarrels2"))
         {
-            l = 12;
+            SelectedLevel = 12;
         }
         else if (GameObject.Find("Stones2"))
         {
-            l = 13;
+            SelectedLevel = 13;
         }
         else if (GameObject.Find("PipesBends"))
         {
-            l = 14;
+            SelectedLevel = 14;
         }
         else if (GameObject.Find("Woods2"))
         {
-            l = 15;
+            SelectedLevel = 15;
         }
         // The chosen level is saved as "Level" for the GamePlay scene. The loading panel is then
         // shown before the scene switch.
-        PlayerPrefs.SetInt("Level", l);
+        PlayerPrefs.SetInt("Level", SelectedLevel);
         LoadingPanel.SetActive(true);
         // The coroutine is started by its name as a string, so renaming the Loading method breaks
         // this call without any compile error.
